@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class Loading : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+
+		Application.LoadLevel("Main");
+
+	}
+
+
+
+}
