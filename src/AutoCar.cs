@@ -209,13 +209,13 @@ public class AutoCar : MonoBehaviour {
 			}
 			if (s1 == 6) {
 				levelUpValueSet ();
-				if (Timer.timer >= 15) {
+				if (Timer.timer >= 20) {
 					PlayerPrefs.SetInt ("StarScore"+ level1, 3);
 					int star = PlayerPrefs.GetInt ("StarScore"+ level1);
 					for (int i = 0; i < star; i++) {
 						starT [i].texture = this.star;
 					}
-				} else if (Timer.timer >= 20) {
+				} else if (Timer.timer >= 15) {
 					PlayerPrefs.SetInt ("StarScore"+ level1, 2);
 					int star = PlayerPrefs.GetInt ("StarScore"+ level1);
 					for (int i = 0; i < star; i++) {
@@ -231,13 +231,13 @@ public class AutoCar : MonoBehaviour {
 			}
 			if (s1 == 7) {
 				levelUpValueSet ();
-				if (Timer.timer >= 15) {
+				if (Timer.timer >= 20) {
 					PlayerPrefs.SetInt ("StarScore"+ level1, 3);
 					int star = PlayerPrefs.GetInt ("StarScore"+ level1);
 					for (int i = 0; i < star; i++) {
 						starT [i].texture = this.star;
 					}
-				} else if (Timer.timer >= 20) {
+				} else if (Timer.timer >= 15) {
 					PlayerPrefs.SetInt ("StarScore"+ level1, 2);
 					int star = PlayerPrefs.GetInt ("StarScore"+ level1);
 					for (int i = 0; i < star; i++) {
@@ -253,13 +253,13 @@ public class AutoCar : MonoBehaviour {
 			} 
 			if (s1 == 8) {
 				levelUpValueSet ();
-				if (Timer.timer >= 15) {
+				if (Timer.timer >= 20) {
 					PlayerPrefs.SetInt ("StarScore"+ level1, 3);
 					int star = PlayerPrefs.GetInt ("StarScore"+ level1);
 					for (int i = 0; i < star; i++) {
 						starT [i].texture = this.star;
 					}
-				} else if (Timer.timer >= 20) {
+				} else if (Timer.timer >= 15) {
 					PlayerPrefs.SetInt ("StarScore"+ level1, 2);
 					int star = PlayerPrefs.GetInt ("StarScore"+ level1);
 					for (int i = 0; i < star; i++) {
@@ -275,13 +275,13 @@ public class AutoCar : MonoBehaviour {
 			} 
 			if (s1 == 9) {
 				levelUpValueSet ();
-				if (Timer.timer >= 15) {
+				if (Timer.timer >= 20) {
 					PlayerPrefs.SetInt ("StarScore"+ level1, 3);
 					int star = PlayerPrefs.GetInt ("StarScore"+ level1);
 					for (int i = 0; i < star; i++) {
 						starT [i].texture = this.star;
 					}
-				} else if (Timer.timer >= 20) {
+				} else if (Timer.timer >= 15) {
 					PlayerPrefs.SetInt ("StarScore"+ level1, 2);
 					int star = PlayerPrefs.GetInt ("StarScore"+ level1);
 					for (int i = 0; i < star; i++) {
@@ -297,13 +297,13 @@ public class AutoCar : MonoBehaviour {
 			}
 			if (s1 == 10) {
 				levelUpValueSet ();
-				if (Timer.timer >= 15) {
+				if (Timer.timer >= 20) {
 					PlayerPrefs.SetInt ("StarScore"+ level1, 3);
 					int star = PlayerPrefs.GetInt ("StarScore"+ level1);
 					for (int i = 0; i < star; i++) {
 						starT [i].texture = this.star;
 					}
-				} else if (Timer.timer >= 20) {
+				} else if (Timer.timer >= 15) {
 					PlayerPrefs.SetInt ("StarScore"+ level1, 2);
 					int star = PlayerPrefs.GetInt ("StarScore"+ level1);
 					for (int i = 0; i < star; i++) {
@@ -319,7 +319,29 @@ public class AutoCar : MonoBehaviour {
 			}
 			if (s1 == 11) {
 				levelUpValueSet ();
-				if (Timer.timer >= 15) {
+				if (Timer.timer >= 20) {
+					PlayerPrefs.SetInt ("StarScore" + level1, 3);
+					int star = PlayerPrefs.GetInt ("StarScore" + level1);
+					for (int i = 0; i < star; i++) {
+						starT [i].texture = this.star;
+					}
+				} else if (Timer.timer >= 15) {
+					PlayerPrefs.SetInt ("StarScore" + level1, 2);
+					int star = PlayerPrefs.GetInt ("StarScore" + level1);
+					for (int i = 0; i < star; i++) {
+						starT [i].texture = this.star;
+					}
+				} else {
+					PlayerPrefs.SetInt ("StarScore" + level1, 1);
+					int star = PlayerPrefs.GetInt ("StarScore" + level1);
+					for (int i = 0; i < star; i++) {
+						starT [i].texture = this.star;
+					}
+				}
+			}
+			if (s1 == 12) {
+				levelUpValueSet ();
+				if (Timer.timer >= 25) {
 					PlayerPrefs.SetInt ("StarScore" + level1, 3);
 					int star = PlayerPrefs.GetInt ("StarScore" + level1);
 					for (int i = 0; i < star; i++) {
@@ -338,38 +360,16 @@ public class AutoCar : MonoBehaviour {
 						starT [i].texture = this.star;
 					}
 				}
-			}
-			if (s1 == 12) {
-				levelUpValueSet ();
-				if (Timer.timer >= 20) {
-					PlayerPrefs.SetInt ("StarScore" + level1, 3);
-					int star = PlayerPrefs.GetInt ("StarScore" + level1);
-					for (int i = 0; i < star; i++) {
-						starT [i].texture = this.star;
-					}
-				} else if (Timer.timer >= 25) {
-					PlayerPrefs.SetInt ("StarScore" + level1, 2);
-					int star = PlayerPrefs.GetInt ("StarScore" + level1);
-					for (int i = 0; i < star; i++) {
-						starT [i].texture = this.star;
-					}
-				} else {
-					PlayerPrefs.SetInt ("StarScore" + level1, 1);
-					int star = PlayerPrefs.GetInt ("StarScore" + level1);
-					for (int i = 0; i < star; i++) {
-						starT [i].texture = this.star;
-					}
-				}
 			} 
 			if (s1 == 13) {
 				levelUpValueSet ();
-				if (Timer.timer >= 20) {
+				if (Timer.timer >= 25) {
 					PlayerPrefs.SetInt ("StarScore" + level1, 3);
 					int star = PlayerPrefs.GetInt ("StarScore" + level1);
 					for (int i = 0; i < star; i++) {
 						starT [i].texture = this.star;
 					}
-				} else if (Timer.timer >= 25) {
+				} else if (Timer.timer >= 20) {
 					PlayerPrefs.SetInt ("StarScore" + level1, 2);
 					int star = PlayerPrefs.GetInt ("StarScore" + level1);
 					for (int i = 0; i < star; i++) {

@@ -189,7 +189,7 @@ public class ChooseLevel : MonoBehaviour {
 	public void Level_8()
 	{
 		FindSoundObj();
-		PlayerPrefs.SetInt("GRAND_LEVEL",8);
+		PlayerPrefs.SetInt("Level",8);
 		int level = PlayerPrefs.GetInt("unlockLevel");
 		if(level>=8)
 			Application.LoadLevel("Loading");
@@ -247,7 +247,7 @@ public class ChooseLevel : MonoBehaviour {
 	public void Level_15()
 	{
 		FindSoundObj();
-		PlayerPrefs.SetInt("GRAND_LEVEL",15);
+		PlayerPrefs.SetInt("Level",15);
 		int level = PlayerPrefs.GetInt("unlockLevel");
 		if(level>=15)
 			Application.LoadLevel("Loading");

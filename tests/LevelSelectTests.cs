@@ -48,6 +48,16 @@ public class LevelSelectTests
 	}
 
 	[Fact]
+	public void ChoosingLevelEightPlaysLevelEight()
+	{
+		Launch(8);
+		PlayerPrefs.SetInt("Level", 1);
+		Level(8);
+		Assert.Equal("58", Screen("KillGoal"));
+		Assert.Equal("1 : 29", Screen("Timer"));
+	}
+
+	[Fact]
 	public void RightAndLeftPageTheLevelPanels()
 	{
 		Launch();

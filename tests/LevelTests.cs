@@ -189,6 +189,23 @@ public class LevelTests
 	}
 
 	[Fact]
+	public void AWinOnLevelSixWithFifteenToTwentySecondsLeftGivesTwoStars()
+	{
+		Launch(6);
+		Level(6);
+		Host.Wait(7);
+		Host.Press("FireBT");
+		Assert.True(Until(() => Car.KillCount >= 55, 60));
+		Host.Release("FireBT");
+		Assert.True(Until(() => Timer.timer < 19.9f, 60));
+		Host.Press("FireBT");
+		Assert.True(Until(() => Screen("LevelComplete") == "shown", 10));
+		Assert.Equal(2, PlayerPrefs.GetInt("StarScore6"));
+		Assert.Equal("star", Screen("LevelComplete star 2"));
+		Assert.Equal("no star", Screen("LevelComplete star 3"));
+	}
+
+	[Fact]
 	public void ZombieContactsCostFiveHealthEachUntilTheGameIsLost()
 	{
 		Launch(16);
