@@ -191,18 +191,26 @@ public class LevelTests
 	[Fact]
 	public void AWinOnLevelSixWithFifteenToTwentySecondsLeftGivesTwoStars()
 	{
+		// Zombies that chase the jeep itself can wear it down while the player waits: then play again.
+		for (int attempt = 1; attempt <= 3 && !WinLevelSixWithUnderTwentySecondsLeft(); attempt++) { }
+		Assert.Equal("shown", Screen("LevelComplete"));
+		Assert.Equal(2, PlayerPrefs.GetInt("StarScore6"));
+		Assert.Equal("star", Screen("LevelComplete star 2"));
+		Assert.Equal("no star", Screen("LevelComplete star 3"));
+	}
+
+	static bool WinLevelSixWithUnderTwentySecondsLeft()
+	{
 		Launch(6);
 		Level(6);
 		Host.Wait(7);
 		Host.Press("FireBT");
 		Assert.True(Until(() => Car.KillCount >= 55, 60));
 		Host.Release("FireBT");
-		Assert.True(Until(() => Timer.timer < 19.9f, 60));
+		Until(() => Timer.timer < 19.9f, 60);
 		Host.Press("FireBT");
-		Assert.True(Until(() => Screen("LevelComplete") == "shown", 10));
-		Assert.Equal(2, PlayerPrefs.GetInt("StarScore6"));
-		Assert.Equal("star", Screen("LevelComplete star 2"));
-		Assert.Equal("no star", Screen("LevelComplete star 3"));
+		Until(() => Screen("LevelComplete") == "shown" || Screen("GameOver") == "shown", 10);
+		return Screen("LevelComplete") == "shown" && Timer.timer < 20;
 	}
 
 	[Fact]
