@@ -14,7 +14,7 @@ namespace UnityEngine
 
 	public class Rigidbody : Component
 	{
-		public Vector3 velocity;
+		internal Vector3 velocity;
 
 		/// <summary>One fixed step of force on a unit mass.</summary>
 		public void AddForce(Vector3 force) => velocity = velocity + force * 0.02f;

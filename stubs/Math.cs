@@ -35,15 +35,13 @@ namespace UnityEngine
 			if (dist <= maxDistanceDelta || dist == 0) return target;
 			return current + d * (maxDistanceDelta / dist);
 		}
-
-		public override string ToString() => $"({x:0.00}, {y:0.00}, {z:0.00})";
 	}
 
 	public struct Quaternion
 	{
 		public float x, y, z, w;
 
-		public Quaternion(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
+		internal Quaternion(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
 
 		public static Quaternion identity => new Quaternion(0, 0, 0, 1);
 
