@@ -74,8 +74,10 @@ public class LevelTests
 		Assert.Equal("hidden", Screen("FireBT"));
 		Host.Press("FireBT");
 		Assert.False(GameObject.Find("SHELL(Clone)"));
+		float orbit = Find("AnimCam").position.x;
 
 		Host.Wait(5);
+		Assert.NotEqual(orbit, Find("AnimCam").position.x);
 		Assert.Equal("fire", Screen("FireBT"));
 		Assert.False(GameObject.Find("MainCharacter"));
 		Assert.True(gun.GetComponent<Camera>().enabled);
