@@ -27,7 +27,7 @@ public static class Host
 	public static void Launch()
 	{
 		Time.timeScale = 1;
-		Input.acceleration = new Vector3(0, 0, 0);
+		Tilt(0, 0);
 		Scenes.Register();
 		Application.LoadLevel("Splash");
 		Engine.Run(Engine.FrameTime);

@@ -127,11 +127,12 @@ namespace UnityEngine
 					if (a.gameObject == b.gameObject) continue;
 					float reach = a.size + b.size;
 					if ((a.transform.position - b.transform.position).sqrMagnitude >= reach * reach) continue;
-					if (now.Add(a.id < b.id ? (a, b) : (b, a))) found.Add((a, b));
+					(Collider, Collider) pair = a.id < b.id ? (a, b) : (b, a);
+					if (now.Add(pair)) found.Add(pair);
 				}
 			foreach ((Collider a, Collider b) in found)
 			{
-				string message = touching.Contains(a.id < b.id ? (a, b) : (b, a)) ? "OnTriggerStay" : "OnTriggerEnter";
+				string message = touching.Contains((a, b)) ? "OnTriggerStay" : "OnTriggerEnter";
 				Tell(a.gameObject, message, b);
 				Tell(b.gameObject, message, a);
 			}
