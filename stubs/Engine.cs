@@ -1,8 +1,9 @@
 // Stand-in for the engine's player loop, Time, Application, Resources, Input and PlayerPrefs
 // (Unity itself is not here). Engine is the host's side: it registers scene builders and prefabs
 // and runs frames of game time. Each frame: FixedUpdate every 0.02 s of scaled time, then trigger
-// checks, then Update, then waiting coroutines, then destroys and the level load at its end. It
-// does not render, play sound, read devices or load scene files.
+// checks, then Update, then waiting coroutines, then destroys and the level load at its end. A run
+// that leaves a newly loaded scene also runs that scene's first frame, as a scene is drawn only after
+// it. It does not render, play sound, read devices or load scene files.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -34,6 +35,7 @@ namespace UnityEngine
 		static readonly Dictionary<(Type, string), MethodInfo> messages = new Dictionary<(Type, string), MethodInfo>();
 		static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
 		internal static string levelToLoad;
+		static bool loaded;
 		internal static double time, fixedTime;
 
 		/// <summary>The builder makes the scene's objects when Application.LoadLevel names it.</summary>
@@ -46,15 +48,17 @@ namespace UnityEngine
 			prefabs[name] = prefab;
 		}
 
-		/// <summary>Finishes what was asked between frames, then runs frames for that much game time.</summary>
+		/// <summary>Finishes what was asked between frames, runs frames for that much game time, then the first frame of a scene just loaded.</summary>
 		public static void Run(float seconds)
 		{
 			EndFrame();
 			for (int n = (int)Math.Round(seconds / FrameTime); n > 0; n--) Frame();
+			while (loaded) Frame();
 		}
 
 		static void Frame()
 		{
+			loaded = false;
 			float dt = FrameTime * Time.timeScale;
 			time += dt;
 			while (fixedTime + FixedStep <= time + 1e-6)
@@ -154,6 +158,7 @@ namespace UnityEngine
 			routines.Clear();
 			touching.Clear();
 			scenes[level]();
+			loaded = true;
 		}
 
 		static void Remove(GameObject go)

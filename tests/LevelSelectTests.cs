@@ -31,9 +31,8 @@ public class LevelSelectTests
 		Host.Press("Level_1");
 		Assert.True(click.isPlaying);
 		Assert.Equal(1, PlayerPrefs.GetInt("Level"));
-		Assert.Equal("Loading", Screen("scene"));
-		Host.Wait(0.1f);
 		Assert.Equal("Main", Screen("scene"));
+		Assert.Equal("0 : 59", Screen("Timer"));
 	}
 
 	[Fact]

@@ -249,11 +249,12 @@ public class LevelTests
 		Host.Press("PauseBT");
 		Host.Press("Pause.RestartBT");
 		Assert.False(jeep);
-		Host.Wait(0.1f);
 		Assert.Equal("0 : 59", Screen("Timer"));
+		Assert.Equal("hidden", Screen("Pause"));
 		Host.Press("PauseBT");
 		Host.Press("Pause.HomeBT");
 		Assert.Equal("Splash", Screen("scene"));
+		Assert.Equal("hidden", Screen("Level_1 lock"));
 		Assert.Equal(1, Time.timeScale);
 
 		Level(1);
@@ -261,7 +262,6 @@ public class LevelTests
 		Host.Press("FireBT");
 		Assert.True(Until(() => Screen("LevelComplete") == "shown", 50));
 		Host.Press("NextLevelClick");
-		Host.Wait(0.1f);
 		Assert.Equal(2, PlayerPrefs.GetInt("Level"));
 		Assert.Equal("42", Screen("KillGoal"));
 		Assert.Equal(1, Time.timeScale);

@@ -21,12 +21,8 @@ static class Play
 		Host.Launch();
 	}
 
-	/// <summary>Chooses the level on the level select and waits until it plays.</summary>
-	public static void Level(int level)
-	{
-		Host.Press("Level_" + level);
-		Host.Wait(0.1f);
-	}
+	/// <summary>Chooses the level on the level select; the press leaves it playing.</summary>
+	public static void Level(int level) => Host.Press("Level_" + level);
 
 	public static string Screen(string label) => Host.Screen()[label];
 
