@@ -61,6 +61,7 @@ public class FatZombie : MonoBehaviour
             if (MYBLOOD <= 0)
             {
                 MoveSpeed = 0;
+                StopCoroutine("RunFast");
                 GameObject quad = (GameObject)Instantiate(Resources.Load("fatzombiedead") as GameObject,
                 transform.position, transform.rotation);
                 // Moving the body far off at once stops more triggers from hitting it while
@@ -102,6 +103,7 @@ public class FatZombie : MonoBehaviour
             {
                 FIRE_COUNT = 1;
                 MoveSpeed = 0;
+                StopCoroutine("RunFast");
                 GameObject quad = (GameObject)Instantiate(Resources.Load("fatzombiedead") as GameObject,
                          transform.position, transform.rotation);
 

@@ -57,6 +57,7 @@ public class FemaleZombie : MonoBehaviour
             if (MYBLOOD <= 0)
             {
                 MoveSpeed = 0;
+                StopCoroutine("RunFast");
                 GameObject quad = (GameObject)Instantiate(Resources.Load("FemaleZombieDead") as GameObject,
                 transform.position, transform.rotation);
                 // Parking the body at x = 100 stops further trigger hits while LiveAgain waits.
@@ -93,6 +94,7 @@ public class FemaleZombie : MonoBehaviour
             {
                 FIRE_COUNT = 1;
                 MoveSpeed = 0;
+                StopCoroutine("RunFast");
                 // A laser kill leaves "ZombieDead" plus the "AAG" effect, not the
                 // "FemaleZombieDead" corpse a bullet kill leaves.
                 GameObject quad = (GameObject)Instantiate(Resources.Load("ZombieDead") as GameObject,

@@ -48,6 +48,7 @@ public class FemaleZombie1 : MonoBehaviour {
 			MYBLOOD = MYBLOOD-1;
 			if(MYBLOOD<=0){
 				MoveSpeed =0;
+				StopCoroutine("RunFast");
 				GameObject FIRE;
 				FIRE = Instantiate(Resources.Load("FemaleZombieDead1") as GameObject, transform.position, transform.rotation);
 				// Moving the body far aside takes it out of play for the one-second respawn wait
@@ -89,6 +90,7 @@ public class FemaleZombie1 : MonoBehaviour {
 			if(FIRE_COUNT ==0){
 				FIRE_COUNT =1;
 				MoveSpeed = 0;
+				StopCoroutine("RunFast");
 				Instantiate(Resources.Load("ZombieDead") as GameObject, transform.position, transform.rotation);
 				Instantiate(Resources.Load("AAG") as GameObject, transform.position, Quaternion.identity);
 				transform.position = new Vector3(0, 0, 0);

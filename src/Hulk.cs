@@ -46,6 +46,7 @@ public class Hulk : MonoBehaviour {
 			MYBLOOD = MYBLOOD-1;
 			if(MYBLOOD<=0){
 				MoveSpeed =0;
+				StopCoroutine("RunFast");
 				GameObject FIRE;
 				FIRE = Instantiate(Resources.Load("hulkdead") as GameObject, transform.position, transform.rotation);
 				transform.position = new Vector3(100, 0, 0);
@@ -76,6 +77,7 @@ public class Hulk : MonoBehaviour {
 			if(FIRE_COUNT ==0){
 				FIRE_COUNT =1;
 				MoveSpeed = 0;
+				StopCoroutine("RunFast");
 				Instantiate(Resources.Load("hulkdead") as GameObject, transform.position, transform.rotation);
 				Instantiate(Resources.Load("AAG") as GameObject, transform.position, Quaternion.identity);
 				transform.position = new Vector3(0, 0, 0);

@@ -73,6 +73,7 @@ public class MaleZombie : MonoBehaviour
 			if(MYBLOOD <= 0)
 			{
 				MoveSpeed = 0f;
+				StopCoroutine ("RunFast");
 
 				GameObject shootEffect = Instantiate (Resources.Load ("ZombieDead") as GameObject, this.transform.position, transform.rotation);
 				// Parking far off keeps the body out of the jeep's triggers during the one-second
@@ -124,6 +125,7 @@ public class MaleZombie : MonoBehaviour
 			{
 				FIRE_COUNT = 1;
 				MoveSpeed = 0f;
+				StopCoroutine ("RunFast");
 
 				GameObject notFire = Instantiate (Resources.Load ("ZombieDead") as GameObject, this.transform.position, transform.rotation);
 				GameObject notFire_1 = Instantiate (Resources.Load ("AAG") as GameObject, this.transform.position, Quaternion.identity);

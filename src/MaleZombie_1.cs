@@ -68,6 +68,7 @@ public class MaleZombie_1 : MonoBehaviour
 			if(MYBLOOD <= 0)
 			{
 				MoveSpeed = 0f;
+				StopCoroutine ("RunFast");
 
 				GameObject shootEffect = Instantiate (Resources.Load ("Zombie1_Dead") as GameObject, this.transform.position, transform.rotation);
 				// Parked away from the jeep while waiting to respawn.
@@ -113,6 +114,7 @@ public class MaleZombie_1 : MonoBehaviour
 			{
 				FIRE_COUNT = 1;
 				MoveSpeed = 0f;
+				StopCoroutine ("RunFast");
 
 				GameObject notFire = Instantiate (Resources.Load ("ZombieDead") as GameObject, this.transform.position, transform.rotation);
 				GameObject notFire_1 = Instantiate (Resources.Load ("AAG") as GameObject, this.transform.position, Quaternion.identity);

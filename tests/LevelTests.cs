@@ -119,6 +119,27 @@ public class LevelTests
 		Assert.False(corpse);
 	}
 
+	[Theory]
+	[InlineData(11, "FatZombie(Clone)")]
+	[InlineData(13, "Hulk(Clone)")]
+	public void ABigZombieBurnedWithinThreeSecondsOfTouchingTheJeepStaysDownUntilItRespawns(int level, string name)
+	{
+		Launch(level);
+		Level(level);
+		Transform zombie = Find(name), jeep = Find("JEEP");
+		Host.Wait(7);
+		Host.Press("FireBT");
+		Host.Wait(8);
+		Host.Release("FireBT");
+		// A big zombie's collider touches the jeep's from under 3.5 away.
+		Assert.True(Until(() => (zombie.position - jeep.position).sqrMagnitude < 3.5f * 3.5f, 10));
+		Host.Wait(2.5f);
+		Host.Press("FirePowerClick");
+		Assert.True(Until(() => zombie.position.sqrMagnitude == 0, 0.5f));
+		Host.Wait(0.8f);
+		Assert.Equal(0, zombie.position.sqrMagnitude);
+	}
+
 	[Fact]
 	public void RespawnsStopAtTheLevelsKillLimit()
 	{
