@@ -35,6 +35,7 @@ public class AutoCar : MonoBehaviour {
 	public float Track_POS=66.28f;
 	public float MYBLOOD=100;
 	private float FIRE_POWER=0.1f;
+	private bool won, lost;
 
 	public Canvas gameoverCanvas;
 	public Canvas levelcompletecanvas;
@@ -83,8 +84,12 @@ public class AutoCar : MonoBehaviour {
 			// Caps the shown count at the goal when more kills arrive in the same step.
 			KillCount = OBJECTIVE_KILL;
 			// This branch stays true on every later fixed step, so the star save and the unlock
-			// check repeat until the pause from GameWin sets Time.timeScale to 0.
-			StartCoroutine ("GameWin");
+			// check repeat until the pause from GameWin sets Time.timeScale to 0. GameWin starts
+			// only on the first.
+			if (!won) {
+				won = true;
+				StartCoroutine ("GameWin");
+			}
 			int level = PlayerPrefs.GetInt ("Level");
 			// The star key is "StarScore" plus the level number, e.g. "StarScore7" for level 7.
 			// Other screens must build the key the same way.
@@ -772,9 +777,10 @@ public class AutoCar : MonoBehaviour {
 				}
 			}
 		}
-		// Health at or below zero starts the loss sequence. The same step can also meet the kill
-		// goal, and then both the win and the loss coroutines run.
-		if (MYBLOOD <= 0) {
+		// Health at or below zero starts the loss sequence, once. The same step can also meet the
+		// kill goal, and then both the win and the loss coroutines run.
+		if (MYBLOOD <= 0 && !lost) {
+			lost = true;
 			StartCoroutine("GameLost");
 		}
 		// Drives forward at 3 units per second. Since this runs in FixedUpdate, pausing with

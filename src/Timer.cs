@@ -13,6 +13,7 @@ public class Timer : MonoBehaviour
 	private string secsDisplay; //String used to show seconds on the timer
 	public Text temp;
 	public Canvas gameoverCanvas;
+	private bool lost; //Set once GameLost has been started, so it starts only once.
 
 	// Use this for initialization
 	void Start () 
@@ -46,9 +47,10 @@ public class Timer : MonoBehaviour
 		temp.text = minsDisplay + " : " + secsDisplay ;
 
 
-		// Starts a new GameLost every frame once time is up, until timeScale 0 pauses the waits.
-		if (timer <= 0)
+		// Starts GameLost once when time is up.
+		if (timer <= 0 && !lost)
 		{
+			lost = true;
 			StartCoroutine ("GameLost");
 		}
 	}
