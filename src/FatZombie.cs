@@ -62,7 +62,7 @@ public class FatZombie : MonoBehaviour
             {
                 MoveSpeed = 0;
                 StopCoroutine("RunFast");
-                GameObject quad = (GameObject)Instantiate(Resources.Load("fatzombiedead") as GameObject,
+                Instantiate(Resources.Load("fatzombiedead") as GameObject,
                 transform.position, transform.rotation);
                 // Moving the body far off at once stops more triggers from hitting it while
                 // LiveAgain waits.
@@ -104,10 +104,10 @@ public class FatZombie : MonoBehaviour
                 FIRE_COUNT = 1;
                 MoveSpeed = 0;
                 StopCoroutine("RunFast");
-                GameObject quad = (GameObject)Instantiate(Resources.Load("fatzombiedead") as GameObject,
+                Instantiate(Resources.Load("fatzombiedead") as GameObject,
                          transform.position, transform.rotation);
 
-                GameObject effect = (GameObject)Instantiate(Resources.Load("AAG") as GameObject,
+                Instantiate(Resources.Load("AAG") as GameObject,
                           transform.position, Quaternion.identity);
 
                 // The laser path parks the body at the origin, not at x = 100 as the bullet path

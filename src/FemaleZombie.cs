@@ -58,7 +58,7 @@ public class FemaleZombie : MonoBehaviour
             {
                 MoveSpeed = 0;
                 StopCoroutine("RunFast");
-                GameObject quad = (GameObject)Instantiate(Resources.Load("FemaleZombieDead") as GameObject,
+                Instantiate(Resources.Load("FemaleZombieDead") as GameObject,
                 transform.position, transform.rotation);
                 // Parking the body at x = 100 stops further trigger hits while LiveAgain waits.
                 transform.position = new Vector3(100, 0, 0);
@@ -97,10 +97,10 @@ public class FemaleZombie : MonoBehaviour
                 StopCoroutine("RunFast");
                 // A laser kill leaves "ZombieDead" plus the "AAG" effect, not the
                 // "FemaleZombieDead" corpse a bullet kill leaves.
-                GameObject quad = (GameObject)Instantiate(Resources.Load("ZombieDead") as GameObject,
+                Instantiate(Resources.Load("ZombieDead") as GameObject,
                          transform.position, transform.rotation);
 
-                GameObject effect = (GameObject)Instantiate(Resources.Load("AAG") as GameObject,
+                Instantiate(Resources.Load("AAG") as GameObject,
                           transform.position, Quaternion.identity);
 
                 // The laser path parks the body at the origin, unlike the bullet path's x = 100.

@@ -49,8 +49,7 @@ public class FemaleZombie1 : MonoBehaviour {
 			if(MYBLOOD<=0){
 				MoveSpeed =0;
 				StopCoroutine("RunFast");
-				GameObject FIRE;
-				FIRE = Instantiate(Resources.Load("FemaleZombieDead1") as GameObject, transform.position, transform.rotation);
+				Instantiate(Resources.Load("FemaleZombieDead1") as GameObject, transform.position, transform.rotation);
 				// Moving the body far aside takes it out of play for the one-second respawn wait
 				// without destroying the object or its running coroutines.
 				transform.position = new Vector3(100, 0, 0);
@@ -58,9 +57,9 @@ public class FemaleZombie1 : MonoBehaviour {
 				// Picks a new jeep point now so that the respawn position in LiveAgain is measured
 				// from the new target.
 				ChangePlayer();
-			    GameObject TempGameObj2 = GameObject.Find("JEEP"); 
-			    AutoCar TempGameObj3 = TempGameObj2.GetComponent<AutoCar>();
-			    TempGameObj3.girlZombie = TempGameObj3.girlZombie+1;
+			    GameObject JEEP = GameObject.Find("JEEP"); 
+			    AutoCar autoCar = JEEP.GetComponent<AutoCar>();
+			    autoCar.girlZombie = autoCar.girlZombie+1;
 			}
 		}
 		
@@ -74,8 +73,8 @@ public class FemaleZombie1 : MonoBehaviour {
 			StartCoroutine("RunFast");
 			GameObject JEEP;
 			JEEP = GameObject.Find("JEEP");
-		    AutoCar JEEPB = JEEP.GetComponent<AutoCar>();
-		    JEEPB.MYBLOOD=JEEPB.MYBLOOD-5.0f;
+		    AutoCar autoCar = JEEP.GetComponent<AutoCar>();
+		    autoCar.MYBLOOD=autoCar.MYBLOOD-5.0f;
 		    
 		    GameObject Sound;
 			Sound = GameObject.Find("ForSound");
@@ -98,8 +97,8 @@ public class FemaleZombie1 : MonoBehaviour {
 				ChangePlayer();
 			    GameObject JEEP;
 			    JEEP = GameObject.Find("JEEP");
-		        AutoCar JEEPB = JEEP.GetComponent<AutoCar>();
-		        JEEPB.girlZombie = JEEPB.girlZombie+1;
+		        AutoCar autoCar = JEEP.GetComponent<AutoCar>();
+		        autoCar.girlZombie = autoCar.girlZombie+1;
 		        
 		        GameObject Sound;
 				Sound = GameObject.Find("ForSound");
@@ -127,97 +126,97 @@ public class FemaleZombie1 : MonoBehaviour {
 	IEnumerator LiveAgain(){
 		bool IsGo = true;
 		GameObject JEEP; JEEP = GameObject.Find("JEEP");
-		AutoCar Jeepss = JEEP.GetComponent<AutoCar>();
+		AutoCar autoCar = JEEP.GetComponent<AutoCar>();
 		if(PlayerPrefs.GetInt("Level")==7){
-			if(Jeepss.KillCount>=53){
+			if(autoCar.KillCount>=53){
 				IsGo = false;
 			}
 		}else if(PlayerPrefs.GetInt("Level")==8){
-			if(Jeepss.KillCount>=53){
+			if(autoCar.KillCount>=53){
 				IsGo = false;
 			}
 		}else if(PlayerPrefs.GetInt("Level")==9){
-			if(Jeepss.KillCount>=54){
+			if(autoCar.KillCount>=54){
 				IsGo = false;
 			}
 		}else if(PlayerPrefs.GetInt("Level")==10){
-			if(Jeepss.KillCount>=54){
+			if(autoCar.KillCount>=54){
 				IsGo = false;
 			}
 		}else if(PlayerPrefs.GetInt("Level")==11){
-			if(Jeepss.KillCount>=55){
+			if(autoCar.KillCount>=55){
 				IsGo = false;
 			}
 		}else if(PlayerPrefs.GetInt("Level")==12){
-			if(Jeepss.KillCount>=67){
+			if(autoCar.KillCount>=67){
 				IsGo = false;
 			}
 		}else if(PlayerPrefs.GetInt("Level")==13){
-			if(Jeepss.KillCount>=67){
+			if(autoCar.KillCount>=67){
 				IsGo = false;
 			}
 		}else if(PlayerPrefs.GetInt("Level")==14){
-			if(Jeepss.KillCount>=67){
+			if(autoCar.KillCount>=67){
 				IsGo = false;
 			}
 		}else if(PlayerPrefs.GetInt("Level")==15){
-			if(Jeepss.KillCount>=69){
+			if(autoCar.KillCount>=69){
 				IsGo = false;
 			}
 		}else if(PlayerPrefs.GetInt("Level")==16){
-			if(Jeepss.KillCount>=69){
+			if(autoCar.KillCount>=69){
 				IsGo = false;
 			}
 		}else if(PlayerPrefs.GetInt("Level")==17){
-			if(Jeepss.KillCount>=82){
+			if(autoCar.KillCount>=82){
 				IsGo = false;
 			}
 		}else if(PlayerPrefs.GetInt("Level")==18){
-			if(Jeepss.KillCount>=83){
+			if(autoCar.KillCount>=83){
 				IsGo = false;
 			}
 		}else if(PlayerPrefs.GetInt("Level")==19){
-			if(Jeepss.KillCount>=83){
+			if(autoCar.KillCount>=83){
 				IsGo = false;
 			}
 		}else if(PlayerPrefs.GetInt("Level")==20){
-			if(Jeepss.KillCount>=95){
+			if(autoCar.KillCount>=95){
 				IsGo = false;
 			}
 		}else if(PlayerPrefs.GetInt("Level")==21){
-			if(Jeepss.KillCount>=95){
+			if(autoCar.KillCount>=95){
 				IsGo = false;
 			}
 		}else if(PlayerPrefs.GetInt("Level")==22){
-			if(Jeepss.KillCount>=97){
+			if(autoCar.KillCount>=97){
 				IsGo = false;
 			}
 		}else if(PlayerPrefs.GetInt("Level")==23){
-			if(Jeepss.KillCount>=97){
+			if(autoCar.KillCount>=97){
 				IsGo = false;
 			}
 		}else if(PlayerPrefs.GetInt("Level")==24){
-			if(Jeepss.KillCount>=98){
+			if(autoCar.KillCount>=98){
 				IsGo = false;
 			}
 		}else if(PlayerPrefs.GetInt("Level")==25){
-			if(Jeepss.KillCount>=98){
+			if(autoCar.KillCount>=98){
 				IsGo = false;
 			}
 		}else if(PlayerPrefs.GetInt("Level")==26){
-			if(Jeepss.KillCount>=110){
+			if(autoCar.KillCount>=110){
 				IsGo = false;
 			}
 		}else if(PlayerPrefs.GetInt("Level")==27){
-			if(Jeepss.KillCount>=111){
+			if(autoCar.KillCount>=111){
 				IsGo = false;
 			}
 		}else if(PlayerPrefs.GetInt("Level")==28){
-			if(Jeepss.KillCount>=115){
+			if(autoCar.KillCount>=115){
 				IsGo = false;
 			}
 		}else if(PlayerPrefs.GetInt("Level")==29){
-			if(Jeepss.KillCount>=120){
+			if(autoCar.KillCount>=120){
 				IsGo = false;
 			}
 		}
@@ -280,14 +279,14 @@ public class FemaleZombie1 : MonoBehaviour {
 		// Random.Range(1, 50) gives 1..49. The checks run in order, so a multiple of both 5 and 4,
 		// such as 20, goes to Target1. The shares are roughly Target1 9/49, Target2 10/49, Target3
 		// 8/49, Target4 8/49, and the jeep itself 14/49.
-		int Temp1 = Random.Range(1, 50);
-		if(Temp1 % 5 == 0){
+		int ran = Random.Range(1, 50);
+		if(ran % 5 == 0){
 			PLAYER = GameObject.Find("/JEEP/Target1");
-		}else if(Temp1 % 4 == 0){
+		}else if(ran % 4 == 0){
 			PLAYER = GameObject.Find("/JEEP/Target2");
-		}else if(Temp1 % 3 == 0){
+		}else if(ran % 3 == 0){
 			PLAYER = GameObject.Find("/JEEP/Target3");
-		}else if(Temp1 % 2 == 0){
+		}else if(ran % 2 == 0){
 			PLAYER = GameObject.Find("/JEEP/Target4");
 		}else{
 			PLAYER = GameObject.Find("JEEP");

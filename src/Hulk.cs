@@ -47,12 +47,11 @@ public class Hulk : MonoBehaviour {
 			if(MYBLOOD<=0){
 				MoveSpeed =0;
 				StopCoroutine("RunFast");
-				GameObject FIRE;
-				FIRE = Instantiate(Resources.Load("hulkdead") as GameObject, transform.position, transform.rotation);
+				Instantiate(Resources.Load("hulkdead") as GameObject, transform.position, transform.rotation);
 				transform.position = new Vector3(100, 0, 0);
 				StartCoroutine("LiveAgain");
 				ChangePlayer();
-			    GameObject JEEP; JEEP = GameObject.Find("JEEP"); AutoCar Jeepss = JEEP.GetComponent<AutoCar>(); Jeepss.hulk = Jeepss.hulk+1;
+			    GameObject JEEP; JEEP = GameObject.Find("JEEP"); AutoCar autoCar = JEEP.GetComponent<AutoCar>(); autoCar.hulk = autoCar.hulk+1;
 				GameObject Sound;
 				Sound = GameObject.Find("ForSound");
 				BGSound Script = Sound.GetComponent<BGSound>();
@@ -64,8 +63,8 @@ public class Hulk : MonoBehaviour {
 			MoveSpeed = 2.0f;
 			gameObject.GetComponent<Animation>().Play("run");
 			StartCoroutine("RunFast");
-			GameObject JEEPq; JEEPq = GameObject.Find("JEEP");AutoCar JEEPB = JEEPq.GetComponent<AutoCar>();
-		    JEEPB.MYBLOOD=JEEPB.MYBLOOD-5.0f;
+			GameObject JEEP; JEEP = GameObject.Find("JEEP");AutoCar autoCar = JEEP.GetComponent<AutoCar>();
+		    autoCar.MYBLOOD=autoCar.MYBLOOD-5.0f;
 		    GameObject Sound;
 			Sound = GameObject.Find("ForSound");
 			BGSound Script = Sound.GetComponent<BGSound>();
@@ -83,7 +82,7 @@ public class Hulk : MonoBehaviour {
 				transform.position = new Vector3(0, 0, 0);
 				StartCoroutine("LiveAgain");
 				ChangePlayer();
-			    GameObject JEEP1; JEEP1 = GameObject.Find("JEEP"); AutoCar Jeepss1 = JEEP1.GetComponent<AutoCar>(); Jeepss1.hulk = Jeepss1.hulk+1;
+			    GameObject JEEP; JEEP = GameObject.Find("JEEP"); AutoCar autoCar = JEEP.GetComponent<AutoCar>(); autoCar.hulk = autoCar.hulk+1;
 				GameObject Sound;
 				Sound = GameObject.Find("ForSound");
 				BGSound Script = Sound.GetComponent<BGSound>();
@@ -109,45 +108,45 @@ public class Hulk : MonoBehaviour {
 	IEnumerator LiveAgain(){
 	bool IsGo = true;
 		GameObject JEEP; JEEP = GameObject.Find("JEEP");
-		AutoCar Jeepss = JEEP.GetComponent<AutoCar>();
+		AutoCar autoCar = JEEP.GetComponent<AutoCar>();
 		if(PlayerPrefs.GetInt("Level")==13){
-			if(Jeepss.KillCount>=67){
+			if(autoCar.KillCount>=67){
 				IsGo = false;
 			}
 		}else if(PlayerPrefs.GetInt("Level")==21){
-			if(Jeepss.KillCount>=95){
+			if(autoCar.KillCount>=95){
 				IsGo = false;
 			}
 		}else if(PlayerPrefs.GetInt("Level")==22){
-			if(Jeepss.KillCount>=97){
+			if(autoCar.KillCount>=97){
 				IsGo = false;
 			}
 		}else if(PlayerPrefs.GetInt("Level")==23){
-			if(Jeepss.KillCount>=97){
+			if(autoCar.KillCount>=97){
 				IsGo = false;
 			}
 		}else if(PlayerPrefs.GetInt("Level")==24){
-			if(Jeepss.KillCount>=98){
+			if(autoCar.KillCount>=98){
 				IsGo = false;
 			}
 		}else if(PlayerPrefs.GetInt("Level")==25){
-			if(Jeepss.KillCount>=98){
+			if(autoCar.KillCount>=98){
 				IsGo = false;
 			}
 		}else if(PlayerPrefs.GetInt("Level")==26){
-			if(Jeepss.KillCount>=110){
+			if(autoCar.KillCount>=110){
 				IsGo = false;
 			}
 		}else if(PlayerPrefs.GetInt("Level")==27){
-			if(Jeepss.KillCount>=111){
+			if(autoCar.KillCount>=111){
 				IsGo = false;
 			}
 		}else if(PlayerPrefs.GetInt("Level")==28){
-			if(Jeepss.KillCount>=115){
+			if(autoCar.KillCount>=115){
 				IsGo = false;
 			}
 		}else if(PlayerPrefs.GetInt("Level")==29){
-			if(Jeepss.KillCount>=120){
+			if(autoCar.KillCount>=120){
 				IsGo = false;
 			}
 		}
@@ -210,14 +209,14 @@ public class Hulk : MonoBehaviour {
 	void ChangePlayer(){
 		// Chooses from 1..49. Earlier checks win, so 20 and 40 go to Target1. The jeep root is the
 		// target for the 14 odd numbers that are not multiples of 3 or 5.
-		int Temp1 = Random.Range(1, 50);
-		if(Temp1 % 5 == 0){
+		int ran = Random.Range(1, 50);
+		if(ran % 5 == 0){
 			PLAYER = GameObject.Find("/JEEP/Target1");
-		}else if(Temp1 % 4 == 0){
+		}else if(ran % 4 == 0){
 			PLAYER = GameObject.Find("/JEEP/Target2");
-		}else if(Temp1 % 3 == 0){
+		}else if(ran % 3 == 0){
 			PLAYER = GameObject.Find("/JEEP/Target3");
-		}else if(Temp1 % 2 == 0){
+		}else if(ran % 2 == 0){
 			PLAYER = GameObject.Find("/JEEP/Target4");
 		}else{
 			PLAYER = GameObject.Find("JEEP");

@@ -75,7 +75,7 @@ public class MaleZombie : MonoBehaviour
 				MoveSpeed = 0f;
 				StopCoroutine ("RunFast");
 
-				GameObject shootEffect = Instantiate (Resources.Load ("ZombieDead") as GameObject, this.transform.position, transform.rotation);
+				Instantiate (Resources.Load ("ZombieDead") as GameObject, this.transform.position, transform.rotation);
 				// Parking far off keeps the body out of the jeep's triggers during the one-second
 				// respawn wait.
 				this.transform.position = new Vector3 (100f, 0f, 0f);
@@ -84,14 +84,14 @@ public class MaleZombie : MonoBehaviour
 				// that target's z.
 				ChangePlayer ();
 
-				GameObject STAROBJ = GameObject.Find ("JEEP"); // JEEP
-				AutoCar SAJJU = STAROBJ.GetComponent<AutoCar>();
-				SAJJU.maleZombie++;
+				GameObject JEEP = GameObject.Find ("JEEP");
+				AutoCar autoCar = JEEP.GetComponent<AutoCar>();
+				autoCar.maleZombie++;
 
 
-				GameObject STARZZ = GameObject.Find ("ForSound");
-				BGSound ZZZZZ = STARZZ.GetComponent<BGSound>();
-				ZZZZZ.ZombieHitPlay();
+				GameObject ForSound = GameObject.Find ("ForSound");
+				BGSound forSound = ForSound.GetComponent<BGSound>();
+				forSound.ZombieHitPlay();
 
 
 			}
@@ -106,13 +106,13 @@ public class MaleZombie : MonoBehaviour
 			this.gameObject.GetComponent<Animation>().Play ("run");
 			StartCoroutine ("RunFast");
 
-			GameObject STAROBJ = GameObject.Find ("JEEP"); // JEEP
-			AutoCar SAJJU = STAROBJ.GetComponent<AutoCar>();
-			SAJJU.MYBLOOD -= 5;
+			GameObject JEEP = GameObject.Find ("JEEP");
+			AutoCar autoCar = JEEP.GetComponent<AutoCar>();
+			autoCar.MYBLOOD -= 5;
 
-			GameObject STARZZ = GameObject.Find ("ForSound");
-			BGSound ZZZZZ = STARZZ.GetComponent<BGSound>();
-			ZZZZZ.PlayerHitPlay();
+			GameObject ForSound = GameObject.Find ("ForSound");
+			BGSound forSound = ForSound.GetComponent<BGSound>();
+			forSound.PlayerHitPlay();
 
 		}
 
@@ -127,21 +127,21 @@ public class MaleZombie : MonoBehaviour
 				MoveSpeed = 0f;
 				StopCoroutine ("RunFast");
 
-				GameObject notFire = Instantiate (Resources.Load ("ZombieDead") as GameObject, this.transform.position, transform.rotation);
-				GameObject notFire_1 = Instantiate (Resources.Load ("AAG") as GameObject, this.transform.position, Quaternion.identity);
+				Instantiate (Resources.Load ("ZombieDead") as GameObject, this.transform.position, transform.rotation);
+				Instantiate (Resources.Load ("AAG") as GameObject, this.transform.position, Quaternion.identity);
 				// A laser kill parks at the origin, not at (100, 0, 0) as a bullet kill does.
 				this.transform.position = new Vector3 (0f, 0f, 0f);
 				StartCoroutine ("LiveAgain");
 				ChangePlayer ();
 
-				GameObject STAROBJ = GameObject.Find ("JEEP"); // JEEP
-				AutoCar SAJJU = STAROBJ.GetComponent<AutoCar> ();
-				SAJJU.maleZombie++;
+				GameObject JEEP = GameObject.Find ("JEEP");
+				AutoCar autoCar = JEEP.GetComponent<AutoCar> ();
+				autoCar.maleZombie++;
 
 
-				GameObject STARZZ = GameObject.Find ("ForSound");
-				BGSound ZZZZZ = STARZZ.GetComponent<BGSound> ();
-				ZZZZZ.ZombieHitPlay ();
+				GameObject ForSound = GameObject.Find ("ForSound");
+				BGSound forSound = ForSound.GetComponent<BGSound> ();
+				forSound.ZombieHitPlay ();
 
 			}
 		}
@@ -174,27 +174,27 @@ public class MaleZombie : MonoBehaviour
 	{
 		bool IsGo = true;
 
-		GameObject STAROBJ = GameObject.Find ("JEEP"); // JEEP
-		AutoCar SAJJU = STAROBJ.GetComponent<AutoCar>();
+		GameObject JEEP = GameObject.Find ("JEEP");
+		AutoCar autoCar = JEEP.GetComponent<AutoCar>();
 
 		// Any level number not listed has no limit, so zombies respawn forever.
 		if (PlayerPrefs.GetInt ("Level")==1)
 		{
-			if (SAJJU.KillCount >= 38) // 1
+			if (autoCar.KillCount >= 38) // 1
 			{
 				IsGo = false;
 			}
 		}
 		else if(PlayerPrefs.GetInt ("Level")==2)
 		{
-			if (SAJJU.KillCount >= 38) // 2
+			if (autoCar.KillCount >= 38) // 2
 			{
 				IsGo = false;
 			}
 		}
 		else if(PlayerPrefs.GetInt ("Level")==3)
 		{
-			if (SAJJU.KillCount >= 38) // 3
+			if (autoCar.KillCount >= 38) // 3
 			{
 				IsGo = false;
 			}
@@ -202,21 +202,21 @@ public class MaleZombie : MonoBehaviour
 
 		else if(PlayerPrefs.GetInt ("Level")==4)
 		{
-			if (SAJJU.KillCount >= 37) // 4
+			if (autoCar.KillCount >= 37) // 4
 			{
 				IsGo = false;
 			}
 		}
 		else if(PlayerPrefs.GetInt ("Level")==5)
 		{
-			if (SAJJU.KillCount >= 40) // 5
+			if (autoCar.KillCount >= 40) // 5
 			{
 				IsGo = false;
 			}
 		}
 		else if(PlayerPrefs.GetInt ("Level")==6)
 		{
-			if (SAJJU.KillCount >= 53) // 6
+			if (autoCar.KillCount >= 53) // 6
 			{
 				IsGo = false;
 			}
@@ -224,21 +224,21 @@ public class MaleZombie : MonoBehaviour
 
 		else if(PlayerPrefs.GetInt ("Level")==7)
 		{
-			if (SAJJU.KillCount >= 53) // 7
+			if (autoCar.KillCount >= 53) // 7
 			{
 				IsGo = false;
 			}
 		}
 		else if(PlayerPrefs.GetInt ("Level")==8)
 		{
-			if (SAJJU.KillCount >= 53) // 8
+			if (autoCar.KillCount >= 53) // 8
 			{
 				IsGo = false;
 			}
 		}
 		else if(PlayerPrefs.GetInt ("Level")==9)
 		{
-			if (SAJJU.KillCount >= 54) // 9
+			if (autoCar.KillCount >= 54) // 9
 			{
 				IsGo = false;
 			}
@@ -246,21 +246,21 @@ public class MaleZombie : MonoBehaviour
 
 		else if(PlayerPrefs.GetInt ("Level")==10)
 		{
-			if (SAJJU.KillCount >= 54) // 10
+			if (autoCar.KillCount >= 54) // 10
 			{
 				IsGo = false;
 			}
 		}
 		else if(PlayerPrefs.GetInt ("Level")==11)
 		{
-			if (SAJJU.KillCount >= 55) // 11
+			if (autoCar.KillCount >= 55) // 11
 			{
 				IsGo = false;
 			}
 		}
 		else if(PlayerPrefs.GetInt ("Level")==12)
 		{
-			if (SAJJU.KillCount >= 67) // 12
+			if (autoCar.KillCount >= 67) // 12
 			{
 				IsGo = false;
 			}
@@ -268,21 +268,21 @@ public class MaleZombie : MonoBehaviour
 
 		else if(PlayerPrefs.GetInt ("Level")==13)
 		{
-			if (SAJJU.KillCount >= 67) // 13
+			if (autoCar.KillCount >= 67) // 13
 			{
 				IsGo = false;
 			}
 		}
 		else if(PlayerPrefs.GetInt ("Level")==14)
 		{
-			if (SAJJU.KillCount >= 67) // 14
+			if (autoCar.KillCount >= 67) // 14
 			{
 				IsGo = false;
 			}
 		}
 		else if(PlayerPrefs.GetInt ("Level")==15)
 		{
-			if (SAJJU.KillCount >= 69) // 15
+			if (autoCar.KillCount >= 69) // 15
 			{
 				IsGo = false;
 			}
@@ -290,21 +290,21 @@ public class MaleZombie : MonoBehaviour
 
 		else if(PlayerPrefs.GetInt ("Level")==16)
 		{
-			if (SAJJU.KillCount >= 69) // 16
+			if (autoCar.KillCount >= 69) // 16
 			{
 				IsGo = false;
 			}
 		}
 		else if(PlayerPrefs.GetInt ("Level")==17)
 		{
-			if (SAJJU.KillCount >= 82) // 17
+			if (autoCar.KillCount >= 82) // 17
 			{
 				IsGo = false;
 			}
 		}
 		else if(PlayerPrefs.GetInt ("Level")==18)
 		{
-			if (SAJJU.KillCount >= 83) // 18
+			if (autoCar.KillCount >= 83) // 18
 			{
 				IsGo = false;
 			}
@@ -312,21 +312,21 @@ public class MaleZombie : MonoBehaviour
 
 		else if(PlayerPrefs.GetInt ("Level")==19)
 		{
-			if (SAJJU.KillCount >= 83) // 19
+			if (autoCar.KillCount >= 83) // 19
 			{
 				IsGo = false;
 			}
 		}
 		else if(PlayerPrefs.GetInt ("Level")==20)
 		{
-			if (SAJJU.KillCount >= 95) // 20
+			if (autoCar.KillCount >= 95) // 20
 			{
 				IsGo = false;
 			}
 		}
 		else if(PlayerPrefs.GetInt ("Level")==21)
 		{
-			if (SAJJU.KillCount >= 95) // 21
+			if (autoCar.KillCount >= 95) // 21
 			{
 				IsGo = false;
 			}
@@ -334,21 +334,21 @@ public class MaleZombie : MonoBehaviour
 
 		else if(PlayerPrefs.GetInt ("Level")==22)
 		{
-			if (SAJJU.KillCount >= 97) // 22
+			if (autoCar.KillCount >= 97) // 22
 			{
 				IsGo = false;
 			}
 		}
 		else if(PlayerPrefs.GetInt ("Level")==23)
 		{
-			if (SAJJU.KillCount >= 97) // 23
+			if (autoCar.KillCount >= 97) // 23
 			{
 				IsGo = false;
 			}
 		}
 		else if(PlayerPrefs.GetInt ("Level")==24)
 		{
-			if (SAJJU.KillCount >= 98) // 24
+			if (autoCar.KillCount >= 98) // 24
 			{
 				IsGo = false;
 			}
@@ -356,21 +356,21 @@ public class MaleZombie : MonoBehaviour
 
 		else if(PlayerPrefs.GetInt ("Level")==25)
 		{
-			if (SAJJU.KillCount >= 98) // 25
+			if (autoCar.KillCount >= 98) // 25
 			{
 				IsGo = false;
 			}
 		}
 		else if(PlayerPrefs.GetInt ("Level")==26)
 		{
-			if (SAJJU.KillCount >= 110) // 26
+			if (autoCar.KillCount >= 110) // 26
 			{
 				IsGo = false;
 			}
 		}
 		else if(PlayerPrefs.GetInt ("Level")==27)
 		{
-			if (SAJJU.KillCount >= 111) // 27
+			if (autoCar.KillCount >= 111) // 27
 			{
 				IsGo = false;
 			}
@@ -378,14 +378,14 @@ public class MaleZombie : MonoBehaviour
 
 		else if(PlayerPrefs.GetInt ("Level")==28)
 		{
-			if (SAJJU.KillCount >= 115) // 28
+			if (autoCar.KillCount >= 115) // 28
 			{
 				IsGo = false;
 			}
 		}
 		else if(PlayerPrefs.GetInt ("Level")==29)
 		{
-			if (SAJJU.KillCount >= 120) // 29
+			if (autoCar.KillCount >= 120) // 29
 			{
 				IsGo = false;
 			}

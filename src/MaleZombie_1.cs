@@ -70,20 +70,20 @@ public class MaleZombie_1 : MonoBehaviour
 				MoveSpeed = 0f;
 				StopCoroutine ("RunFast");
 
-				GameObject shootEffect = Instantiate (Resources.Load ("Zombie1_Dead") as GameObject, this.transform.position, transform.rotation);
+				Instantiate (Resources.Load ("Zombie1_Dead") as GameObject, this.transform.position, transform.rotation);
 				// Parked away from the jeep while waiting to respawn.
 				this.transform.position = new Vector3 (100f, 0f, 0f);
 				StartCoroutine ("LiveAgain");
 				ChangePlayer ();
 
-				GameObject STAROBJ = GameObject.Find ("JEEP"); // JEEP
-				AutoCar SAJJU = STAROBJ.GetComponent<AutoCar>();
-				SAJJU.maleZombie++;
+				GameObject JEEP = GameObject.Find ("JEEP");
+				AutoCar autoCar = JEEP.GetComponent<AutoCar>();
+				autoCar.maleZombie++;
 
 
-				GameObject STARZZ = GameObject.Find ("ForSound");
-				BGSound ZZZZZ = STARZZ.GetComponent<BGSound>();
-				ZZZZZ.ZombieHitPlay();
+				GameObject ForSound = GameObject.Find ("ForSound");
+				BGSound forSound = ForSound.GetComponent<BGSound>();
+				forSound.ZombieHitPlay();
 			
 			}
 		}
@@ -96,13 +96,13 @@ public class MaleZombie_1 : MonoBehaviour
 			this.gameObject.GetComponent<Animation>().Play ("run");
 			StartCoroutine ("RunFast");
 
-			GameObject STAROBJ = GameObject.Find ("JEEP"); // JEEP
-			AutoCar SAJJU = STAROBJ.GetComponent<AutoCar>();
-			SAJJU.MYBLOOD -= 5;
+			GameObject JEEP = GameObject.Find ("JEEP");
+			AutoCar autoCar = JEEP.GetComponent<AutoCar>();
+			autoCar.MYBLOOD -= 5;
 
-			GameObject STARZZ = GameObject.Find ("ForSound");
-			BGSound ZZZZZ = STARZZ.GetComponent<BGSound>();
-			ZZZZZ.PlayerHitPlay();
+			GameObject ForSound = GameObject.Find ("ForSound");
+			BGSound forSound = ForSound.GetComponent<BGSound>();
+			forSound.PlayerHitPlay();
 			
 		}
 
@@ -116,20 +116,20 @@ public class MaleZombie_1 : MonoBehaviour
 				MoveSpeed = 0f;
 				StopCoroutine ("RunFast");
 
-				GameObject notFire = Instantiate (Resources.Load ("ZombieDead") as GameObject, this.transform.position, transform.rotation);
-				GameObject notFire_1 = Instantiate (Resources.Load ("AAG") as GameObject, this.transform.position, Quaternion.identity);
+				Instantiate (Resources.Load ("ZombieDead") as GameObject, this.transform.position, transform.rotation);
+				Instantiate (Resources.Load ("AAG") as GameObject, this.transform.position, Quaternion.identity);
 				this.transform.position = new Vector3 (0f, 0f, 0f);
 				StartCoroutine ("LiveAgain");
 				ChangePlayer ();
 
-				GameObject STAROBJ = GameObject.Find ("JEEP"); // JEEP
-				AutoCar SAJJU = STAROBJ.GetComponent<AutoCar>();
-				SAJJU.maleZombie++;
+				GameObject JEEP = GameObject.Find ("JEEP");
+				AutoCar autoCar = JEEP.GetComponent<AutoCar>();
+				autoCar.maleZombie++;
 
 
-				GameObject STARZZ = GameObject.Find ("ForSound");
-				BGSound ZZZZZ = STARZZ.GetComponent<BGSound>();
-				ZZZZZ.ZombieHitPlay();
+				GameObject ForSound = GameObject.Find ("ForSound");
+				BGSound forSound = ForSound.GetComponent<BGSound>();
+				forSound.ZombieHitPlay();
 
 			}
 		}
@@ -160,28 +160,28 @@ public class MaleZombie_1 : MonoBehaviour
 	{
 		bool IsGo = true;
 
-		GameObject STAROBJ = GameObject.Find ("JEEP"); // JEEP
-		AutoCar SAJJU = STAROBJ.GetComponent<AutoCar>();
+		GameObject JEEP = GameObject.Find ("JEEP");
+		AutoCar autoCar = JEEP.GetComponent<AutoCar>();
 
 		// Level 1 has no entry here, so this zombie has no kill limit on level 1 or on any
 		// unlisted level.
 		if (PlayerPrefs.GetInt ("Level")==2)
 		{
-			if (SAJJU.KillCount >= 38)
+			if (autoCar.KillCount >= 38)
 			{
 				IsGo = false;
 			}
 		}
 		else if(PlayerPrefs.GetInt ("Level")==3)
 		{
-			if (SAJJU.KillCount >= 38)
+			if (autoCar.KillCount >= 38)
 			{
 				IsGo = false;
 			}
 		}
 		else if(PlayerPrefs.GetInt ("Level")==4)
 		{
-			if (SAJJU.KillCount >= 37)
+			if (autoCar.KillCount >= 37)
 			{
 				IsGo = false;
 			}
@@ -189,21 +189,21 @@ public class MaleZombie_1 : MonoBehaviour
 
 		else if(PlayerPrefs.GetInt ("Level")==5)
 		{
-			if (SAJJU.KillCount >= 40)
+			if (autoCar.KillCount >= 40)
 			{
 				IsGo = false;
 			}
 		}
 		else if(PlayerPrefs.GetInt ("Level")==6)
 		{
-			if (SAJJU.KillCount >= 53)
+			if (autoCar.KillCount >= 53)
 			{
 				IsGo = false;
 			}
 		}
 		else if(PlayerPrefs.GetInt ("Level")==7)
 		{
-			if (SAJJU.KillCount >= 53)
+			if (autoCar.KillCount >= 53)
 			{
 				IsGo = false;
 			}
@@ -211,21 +211,21 @@ public class MaleZombie_1 : MonoBehaviour
 
 		else if(PlayerPrefs.GetInt ("Level")==8)
 		{
-			if (SAJJU.KillCount >= 53)
+			if (autoCar.KillCount >= 53)
 			{
 				IsGo = false;
 			}
 		}
 		else if(PlayerPrefs.GetInt ("Level")==9)
 		{
-			if (SAJJU.KillCount >= 54)
+			if (autoCar.KillCount >= 54)
 			{
 				IsGo = false;
 			}
 		}
 		else if(PlayerPrefs.GetInt ("Level")==10)
 		{
-			if (SAJJU.KillCount >= 54)
+			if (autoCar.KillCount >= 54)
 			{
 				IsGo = false;
 			}
@@ -233,21 +233,21 @@ public class MaleZombie_1 : MonoBehaviour
 
 		else if(PlayerPrefs.GetInt ("Level")==11)
 		{
-			if (SAJJU.KillCount >= 55)
+			if (autoCar.KillCount >= 55)
 			{
 				IsGo = false;
 			}
 		}
 		else if(PlayerPrefs.GetInt ("Level")==12)
 		{
-			if (SAJJU.KillCount >= 67)
+			if (autoCar.KillCount >= 67)
 			{
 				IsGo = false;
 			}
 		}
 		else if(PlayerPrefs.GetInt ("Level")==13)
 		{
-			if (SAJJU.KillCount >= 67)
+			if (autoCar.KillCount >= 67)
 			{
 				IsGo = false;
 			}
@@ -255,21 +255,21 @@ public class MaleZombie_1 : MonoBehaviour
 
 		else if(PlayerPrefs.GetInt ("Level")==14)
 		{
-			if (SAJJU.KillCount >= 67)
+			if (autoCar.KillCount >= 67)
 			{
 				IsGo = false;
 			}
 		}
 		else if(PlayerPrefs.GetInt ("Level")==15)
 		{
-			if (SAJJU.KillCount >= 69)
+			if (autoCar.KillCount >= 69)
 			{
 				IsGo = false;
 			}
 		}
 		else if(PlayerPrefs.GetInt ("Level")==16)
 		{
-			if (SAJJU.KillCount >= 69)
+			if (autoCar.KillCount >= 69)
 			{
 				IsGo = false;
 			}
@@ -277,21 +277,21 @@ public class MaleZombie_1 : MonoBehaviour
 
 		else if(PlayerPrefs.GetInt ("Level")==17)
 		{
-			if (SAJJU.KillCount >= 82)
+			if (autoCar.KillCount >= 82)
 			{
 				IsGo = false;
 			}
 		}
 		else if(PlayerPrefs.GetInt ("Level")==18)
 		{
-			if (SAJJU.KillCount >= 83)
+			if (autoCar.KillCount >= 83)
 			{
 				IsGo = false;
 			}
 		}
 		else if(PlayerPrefs.GetInt ("Level")==19)
 		{
-			if (SAJJU.KillCount >= 83)
+			if (autoCar.KillCount >= 83)
 			{
 				IsGo = false;
 			}
@@ -299,21 +299,21 @@ public class MaleZombie_1 : MonoBehaviour
 
 		else if(PlayerPrefs.GetInt ("Level")==20)
 		{
-			if (SAJJU.KillCount >= 95)
+			if (autoCar.KillCount >= 95)
 			{
 				IsGo = false;
 			}
 		}
 		else if(PlayerPrefs.GetInt ("Level")==21)
 		{
-			if (SAJJU.KillCount >= 95)
+			if (autoCar.KillCount >= 95)
 			{
 				IsGo = false;
 			}
 		}
 		else if(PlayerPrefs.GetInt ("Level")==22)
 		{
-			if (SAJJU.KillCount >= 97)
+			if (autoCar.KillCount >= 97)
 			{
 				IsGo = false;
 			}
@@ -321,21 +321,21 @@ public class MaleZombie_1 : MonoBehaviour
 
 		else if(PlayerPrefs.GetInt ("Level")==23)
 		{
-			if (SAJJU.KillCount >= 97)
+			if (autoCar.KillCount >= 97)
 			{
 				IsGo = false;
 			}
 		}
 		else if(PlayerPrefs.GetInt ("Level")==24)
 		{
-			if (SAJJU.KillCount >= 98)
+			if (autoCar.KillCount >= 98)
 			{
 				IsGo = false;
 			}
 		}
 		else if(PlayerPrefs.GetInt ("Level")==25)
 		{
-			if (SAJJU.KillCount >= 98)
+			if (autoCar.KillCount >= 98)
 			{
 				IsGo = false;
 			}
@@ -343,21 +343,21 @@ public class MaleZombie_1 : MonoBehaviour
 
 		else if(PlayerPrefs.GetInt ("Level")==26)
 		{
-			if (SAJJU.KillCount >= 110)
+			if (autoCar.KillCount >= 110)
 			{
 				IsGo = false;
 			}
 		}
 		else if(PlayerPrefs.GetInt ("Level")==27)
 		{
-			if (SAJJU.KillCount >= 111)
+			if (autoCar.KillCount >= 111)
 			{
 				IsGo = false;
 			}
 		}
 		else if(PlayerPrefs.GetInt ("Level")==28)
 		{
-			if (SAJJU.KillCount >= 115)
+			if (autoCar.KillCount >= 115)
 			{
 				IsGo = false;
 			}
@@ -365,7 +365,7 @@ public class MaleZombie_1 : MonoBehaviour
 
 		else if(PlayerPrefs.GetInt ("Level")==29)
 		{
-			if (SAJJU.KillCount >= 120)
+			if (autoCar.KillCount >= 120)
 			{
 				IsGo = false;
 			}
