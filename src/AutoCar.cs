@@ -94,12 +94,11 @@ public class AutoCar : MonoBehaviour {
 			// The star key is "StarScore" plus the level number, e.g. "StarScore7" for level 7.
 			// Other screens must build the key the same way.
 			string level1 = ""+level;
-			int s1 = PlayerPrefs.GetInt ("Level");
 			// Each level block unlocks the next level and then grades the win by Timer.timer: a
 			// higher value gives more stars. Levels 1–5 give 3 stars at 10 or more, 2 stars at 5
 			// or more, and 1 star otherwise. Later blocks use their own thresholds. The first test
 			// that passes decides the result.
-			if (s1 == 1) {
+			if (level == 1) {
 				levelUpValueSet ();
 				if (Timer.timer >= 10) {
 					// The new rating overwrites any earlier score for this level, whether higher
@@ -124,7 +123,7 @@ public class AutoCar : MonoBehaviour {
 						starT [i].texture = this.star;
 					}
 				}
-			} else if (s1 == 2) {
+			} else if (level == 2) {
 				levelUpValueSet ();
 				if (Timer.timer >= 10) {
 					PlayerPrefs.SetInt ("StarScore"+ level1, 3);
@@ -146,7 +145,7 @@ public class AutoCar : MonoBehaviour {
 					}
 				}
 			} 
-			if (s1 == 3) {
+			if (level == 3) {
 				levelUpValueSet ();
 				if (Timer.timer >= 10) {
 					PlayerPrefs.SetInt ("StarScore"+ level1, 3);
@@ -168,7 +167,7 @@ public class AutoCar : MonoBehaviour {
 					}
 				}
 			} 
-			if (s1 == 4) {
+			if (level == 4) {
 				levelUpValueSet ();
 				if (Timer.timer >= 10) {
 					PlayerPrefs.SetInt ("StarScore"+ level1, 3);
@@ -190,7 +189,7 @@ public class AutoCar : MonoBehaviour {
 					}
 				}
 			}
-			if (s1 == 5) {
+			if (level == 5) {
 				levelUpValueSet ();
 				if (Timer.timer >= 10) {
 					PlayerPrefs.SetInt ("StarScore"+ level1, 3);
@@ -212,7 +211,7 @@ public class AutoCar : MonoBehaviour {
 					}
 				}
 			}
-			if (s1 == 6) {
+			if (level == 6) {
 				levelUpValueSet ();
 				if (Timer.timer >= 20) {
 					PlayerPrefs.SetInt ("StarScore"+ level1, 3);
@@ -234,7 +233,7 @@ public class AutoCar : MonoBehaviour {
 					}
 				}
 			}
-			if (s1 == 7) {
+			if (level == 7) {
 				levelUpValueSet ();
 				if (Timer.timer >= 20) {
 					PlayerPrefs.SetInt ("StarScore"+ level1, 3);
@@ -256,7 +255,7 @@ public class AutoCar : MonoBehaviour {
 					}
 				}
 			} 
-			if (s1 == 8) {
+			if (level == 8) {
 				levelUpValueSet ();
 				if (Timer.timer >= 20) {
 					PlayerPrefs.SetInt ("StarScore"+ level1, 3);
@@ -278,7 +277,7 @@ public class AutoCar : MonoBehaviour {
 					}
 				}
 			} 
-			if (s1 == 9) {
+			if (level == 9) {
 				levelUpValueSet ();
 				if (Timer.timer >= 20) {
 					PlayerPrefs.SetInt ("StarScore"+ level1, 3);
@@ -300,7 +299,7 @@ public class AutoCar : MonoBehaviour {
 					}
 				}
 			}
-			if (s1 == 10) {
+			if (level == 10) {
 				levelUpValueSet ();
 				if (Timer.timer >= 20) {
 					PlayerPrefs.SetInt ("StarScore"+ level1, 3);
@@ -322,7 +321,7 @@ public class AutoCar : MonoBehaviour {
 					}
 				}
 			}
-			if (s1 == 11) {
+			if (level == 11) {
 				levelUpValueSet ();
 				if (Timer.timer >= 20) {
 					PlayerPrefs.SetInt ("StarScore" + level1, 3);
@@ -344,7 +343,7 @@ public class AutoCar : MonoBehaviour {
 					}
 				}
 			}
-			if (s1 == 12) {
+			if (level == 12) {
 				levelUpValueSet ();
 				if (Timer.timer >= 25) {
 					PlayerPrefs.SetInt ("StarScore" + level1, 3);
@@ -366,7 +365,7 @@ public class AutoCar : MonoBehaviour {
 					}
 				}
 			} 
-			if (s1 == 13) {
+			if (level == 13) {
 				levelUpValueSet ();
 				if (Timer.timer >= 25) {
 					PlayerPrefs.SetInt ("StarScore" + level1, 3);
@@ -388,7 +387,7 @@ public class AutoCar : MonoBehaviour {
 					}
 				}
 			} 
-			if (s1 == 14) {
+			if (level == 14) {
 				levelUpValueSet ();
 				if (Timer.timer >= 20) {
 					PlayerPrefs.SetInt ("StarScore" + level1, 3);
@@ -410,7 +409,7 @@ public class AutoCar : MonoBehaviour {
 					}
 				}
 			} 
-			if (s1 == 15) {
+			if (level == 15) {
 				levelUpValueSet ();
 				if (Timer.timer >= 20) {
 					PlayerPrefs.SetInt ("StarScore" + level1, 3);
@@ -432,7 +431,7 @@ public class AutoCar : MonoBehaviour {
 					}
 				}
 			} 
-			if (s1 == 16) {
+			if (level == 16) {
 				levelUpValueSet ();
 				if (Timer.timer >= 20) {
 					PlayerPrefs.SetInt ("StarScore" + level1, 3);
@@ -454,7 +453,7 @@ public class AutoCar : MonoBehaviour {
 					}
 				}
 			}
-			if (s1 == 17) {
+			if (level == 17) {
 				levelUpValueSet ();
 				if (Timer.timer >= 30) {
 					PlayerPrefs.SetInt ("StarScore" + level1, 3);
@@ -476,7 +475,7 @@ public class AutoCar : MonoBehaviour {
 					}
 				}
 			}
-			if (s1 == 18) {
+			if (level == 18) {
 				levelUpValueSet ();
 				if (Timer.timer >= 30) {
 					PlayerPrefs.SetInt ("StarScore" + level1, 3);
@@ -498,7 +497,7 @@ public class AutoCar : MonoBehaviour {
 					}
 				}
 			}
-			if (s1 == 19) {
+			if (level == 19) {
 				levelUpValueSet ();
 				if (Timer.timer >= 30) {
 					PlayerPrefs.SetInt ("StarScore" + level1, 3);
@@ -520,7 +519,7 @@ public class AutoCar : MonoBehaviour {
 					}
 				}
 			} 
-			if (s1 == 20) {
+			if (level == 20) {
 				levelUpValueSet ();
 				if (Timer.timer >= 35) {
 					PlayerPrefs.SetInt ("StarScore" + level1, 3);
@@ -542,7 +541,7 @@ public class AutoCar : MonoBehaviour {
 					}
 				}
 			}
-			if (s1 == 21) {
+			if (level == 21) {
 				levelUpValueSet ();
 				if (Timer.timer >= 35) {
 					PlayerPrefs.SetInt ("StarScore" + level1, 3);
@@ -564,7 +563,7 @@ public class AutoCar : MonoBehaviour {
 					}
 				}
 			}
-			if (s1 == 22) {
+			if (level == 22) {
 				levelUpValueSet ();
 				if (Timer.timer >= 35) {
 					PlayerPrefs.SetInt ("StarScore" + level1, 3);
@@ -586,7 +585,7 @@ public class AutoCar : MonoBehaviour {
 					}
 				}
 			}
-			if (s1 == 23) {
+			if (level == 23) {
 				levelUpValueSet ();
 				if (Timer.timer >= 35) {
 					PlayerPrefs.SetInt ("StarScore" + level1, 3);
@@ -608,7 +607,7 @@ public class AutoCar : MonoBehaviour {
 					}
 				}
 			}
-			if (s1 == 24) {
+			if (level == 24) {
 				levelUpValueSet ();
 				if (Timer.timer >= 35) {
 					PlayerPrefs.SetInt ("StarScore" + level1, 3);
@@ -630,7 +629,7 @@ public class AutoCar : MonoBehaviour {
 					}
 				}
 			}
-			if (s1 == 25) {
+			if (level == 25) {
 				levelUpValueSet ();
 				if (Timer.timer >= 35) {
 					PlayerPrefs.SetInt ("StarScore" + level1, 3);
@@ -652,7 +651,7 @@ public class AutoCar : MonoBehaviour {
 					}
 				}
 			}
-			if(s1 == 26)
+			if(level == 26)
 			{
 				levelUpValueSet ();
 				if(Timer.timer >= 40)
@@ -683,7 +682,7 @@ public class AutoCar : MonoBehaviour {
 					}
 				}
 			}
-			if(s1 == 27)
+			if(level == 27)
 			{
 				levelUpValueSet ();
 				if(Timer.timer >= 40)
@@ -714,7 +713,7 @@ public class AutoCar : MonoBehaviour {
 					}
 				}
 			}
-			if(s1 == 28)
+			if(level == 28)
 			{
 				levelUpValueSet ();
 				if(Timer.timer >= 40)
@@ -745,7 +744,7 @@ public class AutoCar : MonoBehaviour {
 					}
 				}
 			}
-			if(s1 == 29)
+			if(level == 29)
 			{
 				levelUpValueSet ();
 				if(Timer.timer >= 40)
@@ -1322,8 +1321,7 @@ public class AutoCar : MonoBehaviour {
 		Time.timeScale = 1;
 		if (level != 29) {
 			if (level < 29) {
-				int level1 = PlayerPrefs.GetInt ("Level");
-				PlayerPrefs.SetInt ("Level", level1 + 1);
+				PlayerPrefs.SetInt ("Level", level + 1);
 				Application.LoadLevel ("Main");
 			}
 		}
@@ -1336,9 +1334,9 @@ public class AutoCar : MonoBehaviour {
 	/// </summary>
 	public void levelUpValueSet ()
 	{
-		int  CULREnt_levels = PlayerPrefs.GetInt ("Level");
+		int  currentLevel = PlayerPrefs.GetInt ("Level");
 		int  UnlockedLevel = PlayerPrefs.GetInt ("unlockLevel");
-		if (CULREnt_levels + 1 > UnlockedLevel) {
+		if (currentLevel + 1 > UnlockedLevel) {
 			PlayerPrefs.SetInt ("unlockLevel",UnlockedLevel + 1);
 		}
 	}
