@@ -29,9 +29,9 @@ public class ChooseLevel : MonoBehaviour {
 		}
 		// Requires objects named "Ads" with GoogleMobileAdsDemoScript in the scene. Find returns
 		// null otherwise and the next line throws.
-		GameObject ads1 = GameObject.Find("Ads");
-		GoogleMobileAdsDemoScript script1 = ads1.GetComponent<GoogleMobileAdsDemoScript>();
-		script1.HideBannerAds();
+		GameObject ads = GameObject.Find("Ads");
+		GoogleMobileAdsDemoScript script = ads.GetComponent<GoogleMobileAdsDemoScript>();
+		script.HideBannerAds();
 			// Both calls read unlockLevel, so they must run after the first-launch seeding above.
 			setLockTexture();
 			setStars();

@@ -92,8 +92,7 @@ public class GunRotate : MonoBehaviour {
                 MusicObj = GameObject.Find("ForSound");
 		        BGSound SM = MusicObj.GetComponent<BGSound>();
 		        SM.MachineGunPlay();
-			    Vector3 TempShel = new Vector3(ShellPosition.transform.position.x, ShellPosition.transform.position.y, ShellPosition.transform.position.z);
-                GameObject Shell = Instantiate(Resources.Load("SHELL") as GameObject, TempShel, ShellPosition.transform.rotation);
+                Instantiate(Resources.Load("SHELL") as GameObject, ShellPosition.transform.position, ShellPosition.transform.rotation);
 				Quaternion Rotation = Quaternion.Euler(90, 0, 0);
                 // MuzleObj is set only after the five-second intro in SetGunToHero; the fire
                 // button is disabled until then.

@@ -68,16 +68,16 @@ public class Timer : MonoBehaviour
 
 	public void MoreGamesBT()
 	{
-		GameObject wonsound = GameObject.Find ("ForSound");
-		BGSound won = wonsound.GetComponent<BGSound> ();
-		won.MoreGamesBT ();
+		GameObject SoundObj = GameObject.Find ("ForSound");
+		BGSound bgsound = SoundObj.GetComponent<BGSound> ();
+		bgsound.MoreGamesBT ();
 	}
 
 	public void RateUsBT()
 	{
-		GameObject wonsound = GameObject.Find ("ForSound");
-		BGSound won = wonsound.GetComponent<BGSound> ();
-		won.RateUsBT ();
+		GameObject SoundObj = GameObject.Find ("ForSound");
+		BGSound bgsound = SoundObj.GetComponent<BGSound> ();
+		bgsound.RateUsBT ();
 	}
 
 }
